@@ -301,7 +301,7 @@ namespace bricks
             { 
                 // делаем список имеющихся файлов выбранной темы
                 s = srgDirImage[viSelThemeIndBr];            
-                string[] srgFiles = Directory.GetFiles(fmParent.sCurDir+@"\" + s);
+                string[] srgFiles = Directory.GetFiles(Path.Combine(fmParent.sCurDir, s.Replace('\\', Path.DirectorySeparatorChar)));
 
                 // заполняем список файлов
                 cbImage.Items.Clear();
@@ -443,6 +443,7 @@ namespace bricks
                     pbrg[x,y].MouseDown += new MouseEventHandler(pictureBox1_MouseDown);
                     pbrg[x, y].MouseMove += new MouseEventHandler(pictureBox1_MouseMove);
                     pbrg[x, y].MouseUp += new MouseEventHandler(pictureBox1_MouseUp);
+                    pbrg[x, y].ContextMenuStrip = contextMenuStrip1;
 
 
                     // формируем вырезку

@@ -256,7 +256,7 @@ namespace bricks
 			if (viSelThemeIndBr < srgDirImage.Length && viSelThemeIndBr >=0)
 			{
 				s = srgDirImage[viSelThemeIndBr];
-				string[] srgFiles = System.IO.Directory.GetFiles(fmParent.sCurDir + "\\"+s);
+				string[] srgFiles = System.IO.Directory.GetFiles(Path.Combine(fmParent.sCurDir, s.Replace('\\', Path.DirectorySeparatorChar)));
 				cbImage.Items.Clear();
 		        // число файлов в папке
                

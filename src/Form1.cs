@@ -325,6 +325,9 @@ namespace bricks
             {
                 childForm.Close();
             }
+            // A closed child starts timer1 to bring the title back; the form being opened
+            // instead must not be closed by it.
+            timer1.Enabled = false;
         }  //### Конец 
 
         //####  Обработка события кнопки Registry - регистрация
@@ -420,12 +423,19 @@ namespace bricks
         {
 
             // The help page is opened through the shell, so it shows in whatever program is
-            // associated with .html files.
+            // associated with .html files. Mono cannot hand a document to the shell, so on Unix
+            // xdg-open gives it to the desktop's viewer.
             if (File.Exists(sCurDir + "\\readme.html"))
             {
 
                 Process p = new Process();
                 p.StartInfo.FileName = sCurDir + "\\readme.html";
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    p.StartInfo.Arguments = "\"" + Path.Combine(sCurDir, "readme.html") + "\"";
+                    p.StartInfo.FileName = "xdg-open";
+                    p.StartInfo.UseShellExecute = false;
+                }
                 p.EnableRaisingEvents = true;
                 p.Start();
 

@@ -332,6 +332,7 @@ namespace bricks
                     else MessageBox.Show(" Ошибка добавления нового пользователя в базу данных!!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
+                fmParent.sGamer = s;
                 
                 fmParent.cub.Enabled = true;
                 fmParent.puzzl.Enabled = true;
