@@ -137,6 +137,7 @@ namespace bricks
             // toolStrip2: уровни 1-10, затем кнопки игры
             toolStrip2.ImageScalingSize = new Size(28, 28);
             toolStrip2.Name = "toolStrip2";
+            toolStrip2.Size = new Size(963, 35);
             for (int i = 0; i < rbrg.Length; i++)
             {
                 rbrg[i] = new ToolStripButton();
