@@ -55,6 +55,10 @@ namespace bricks
         /// Solved order: cell i holds tag i.
         /// </summary>
         private int[] virgPlaceStart = null;
+        /// <summary>
+        /// Tag → quarter turns clockwise the tile has had in this game; upright when a multiple of 4.
+        /// </summary>
+        private int[] virgRotate = null;
         private int viX1 = 4;
         private int viY1 = 4;
         private bool fDisk = false;
@@ -301,7 +305,9 @@ namespace bricks
             { 
                 // делаем список имеющихся файлов выбранной темы
                 s = srgDirImage[viSelThemeIndBr];            
-                string[] srgFiles = Directory.GetFiles(Path.Combine(fmParent.sCurDir, s.Replace('\\', Path.DirectorySeparatorChar)));
+                s = Path.Combine(fmParent.sCurDir, s.Replace('\\', Path.DirectorySeparatorChar));
+                // A missing directory is taken as an empty one.
+                string[] srgFiles = Directory.Exists(s) ? Directory.GetFiles(s) : new string[0];
 
                 // заполняем список файлов
                 cbImage.Items.Clear();
@@ -373,7 +379,7 @@ namespace bricks
         {
             if (gde == 0)
             {
-                if (srgFilesImage.Length > viSelImageIndBr && viSelImageIndBr>=0)
+                if (srgFilesImage != null && srgFilesImage.Length > viSelImageIndBr && viSelImageIndBr>=0)
                 {
                     // формируем путь
                     sTempFile = srgFilesImage[viSelImageIndBr];
@@ -753,6 +759,9 @@ namespace bricks
                     }
                 }
             }
+            sol.Dispose();
+            rPen.Dispose();
+            grgr.Dispose();
         }
 
         private void timer1_Tick(object sender, EventArgs e)
@@ -788,14 +797,17 @@ namespace bricks
                     case 1:
                         ((PictureBox)SenderTemp).Image.RotateFlip(RotateFlipType.Rotate270FlipNone);
                         ((PictureBox)SenderTemp).SizeMode = PictureBoxSizeMode.StretchImage;
+                        virgRotate[int.Parse(((PictureBox)SenderTemp).Tag.ToString())] += 3;
                         break;
                     case 2:
                         ((PictureBox)SenderTemp).Image.RotateFlip(RotateFlipType.Rotate90FlipNone);
                         ((PictureBox)SenderTemp).SizeMode = PictureBoxSizeMode.StretchImage;
+                        virgRotate[int.Parse(((PictureBox)SenderTemp).Tag.ToString())] += 1;
                         break;
                     case 3:
                         ((PictureBox)SenderTemp).Image.RotateFlip(RotateFlipType.Rotate180FlipNone);
                         ((PictureBox)SenderTemp).SizeMode = PictureBoxSizeMode.StretchImage;
+                        virgRotate[int.Parse(((PictureBox)SenderTemp).Tag.ToString())] += 2;
                         break;
                 }
                 viRotate = 0;
@@ -963,9 +975,9 @@ namespace bricks
         }
 
         /// <summary>
-        /// The puzzle counts as solved when every board cell holds the tag equal to its index. With
-        /// gde 0 (after each drop) a mismatch is silent. With gde 1 (Check button) a message is
-        /// shown.
+        /// The puzzle counts as solved when every board cell holds the tag equal to its index and
+        /// every tile is upright. With gde 0 (after each drop) a mismatch is silent. With gde 1
+        /// (Check button) a message is shown.
         /// </summary>
         private void vCheckRez(int gde)
         {
@@ -975,7 +987,7 @@ namespace bricks
             bool fChecked = true;
             for (int i = 0; i < viX1 * viY1; i++)
             {
-                if (virgPlaceStart[i] != virgPlaceTempWork[i])
+                if (virgPlaceStart[i] != virgPlaceTempWork[i] || virgRotate[i] % 4 != 0)
                 {
                     fChecked = false;
                     break;
@@ -1081,6 +1093,7 @@ namespace bricks
             virgPlaceStart = new int[viX1 * viY1];
             virgPlaceTemp = new int[viX1 * viY1];
             virgPlaceTempWork = new int[viX1 * viY1];
+            virgRotate = new int[viX1 * viY1];
 
             // virgPlaceStart is the solved order, where cell i must hold tag i. virgPlaceTemp maps
             // a tray slot to a tag after shuffling. virgPlaceTempWork maps a board cell to a tag,
@@ -1140,12 +1153,15 @@ namespace bricks
                             {
                                 case 0:
                                     ((PictureBox)panel1.Controls[iii]).Image.RotateFlip(RotateFlipType.Rotate270FlipNone);
+                                    virgRotate[viTag] = 3;
                                     break;
                                 case 1:
                                     ((PictureBox)panel1.Controls[iii]).Image.RotateFlip(RotateFlipType.Rotate180FlipNone);
+                                    virgRotate[viTag] = 2;
                                     break;
                                 case 2:
                                     ((PictureBox)panel1.Controls[iii]).Image.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                                    virgRotate[viTag] = 1;
                                     break;
                             }
 
@@ -1169,6 +1185,7 @@ namespace bricks
                         ((PictureBox)panel1.Controls[itr2]).SizeMode = PictureBoxSizeMode.Zoom;
                         ((PictureBox)panel1.Controls[itr2]).Image.RotateFlip(RotateFlipType.Rotate90FlipNone);
                         ((PictureBox)panel1.Controls[itr2]).SizeMode = PictureBoxSizeMode.StretchImage;
+                        virgRotate[int.Parse(panel1.Controls[itr2].Tag.ToString())]++;
                     }
                 }
             }
@@ -1281,6 +1298,9 @@ namespace bricks
         private void vRez()
         {
             // рисуем изображение
+            bStart.Enabled = true;
+            cbRotate.Enabled = true;
+            bStop.Enabled = false;
             if (fDisk)
             {
                 if (fmParent.enRu.Checked)
@@ -1306,15 +1326,13 @@ namespace bricks
                 this.saveFileDialog1.InitialDirectory = fmParent.sCurDir + @"\Images";
                 if (this.saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    Image im = Image.FromFile(sTempFile);
-                    im.Save(saveFileDialog1.FileName);
+                    using (Image im = Image.FromFile(sTempFile))
+                    {
+                        im.Save(saveFileDialog1.FileName);
+                    }
                 }
                 return;
             }
-
-            bStart.Enabled = true;
-            cbRotate.Enabled = true;
-            bStop.Enabled = false;
 
             // вычисляем время отработки
             int viMin = (int)ts.TotalMinutes;

@@ -256,7 +256,9 @@ namespace bricks
 			if (viSelThemeIndBr < srgDirImage.Length && viSelThemeIndBr >=0)
 			{
 				s = srgDirImage[viSelThemeIndBr];
-				string[] srgFiles = System.IO.Directory.GetFiles(Path.Combine(fmParent.sCurDir, s.Replace('\\', Path.DirectorySeparatorChar)));
+				s = Path.Combine(fmParent.sCurDir, s.Replace('\\', Path.DirectorySeparatorChar));
+				// A missing directory is taken as an empty one.
+				string[] srgFiles = System.IO.Directory.Exists(s) ? System.IO.Directory.GetFiles(s) : new string[0];
 				cbImage.Items.Clear();
 		        // число файлов в папке
                
@@ -328,7 +330,7 @@ namespace bricks
 		{
             if (gde == 0)
 			{
-				if (viSelImageIndBr < srgFilesImage.Length && viSelImageIndBr >=0)
+				if (srgFilesImage != null && viSelImageIndBr < srgFilesImage.Length && viSelImageIndBr >=0)
 				{
 					sTempFile = srgFilesImage[viSelImageIndBr];
 					image1 = global::System.Drawing.Image.FromFile(sTempFile);
@@ -871,6 +873,9 @@ namespace bricks
 					}
 				}
 			}
+			br.Dispose();
+			pen.Dispose();
+			g.Dispose();
 		}
 		private void timer1_Tick(object sender, System.EventArgs e)
 		{
@@ -931,10 +936,10 @@ namespace bricks
 			viTag = int.Parse(((PictureBox)(sender)).Tag.ToString());
 			if (((PictureBox)(sender)).Left >= panel1.Width / 2 - 5)
 			{
-				viPosAltX = ((PictureBox)(sender)).Left + ((PictureBox)(sender)).Width / 2;
-				viPosAltY = ((PictureBox)(sender)).Top + ((PictureBox)(sender)).Height / 2;
-				viXAlt = ((viPosAltX - panel1.Width / 2)) / viWidth;
-                viYAlt = (viPosAltY) / viHeight;
+				viPosAltX = ((PictureBox)(sender)).Left;
+				viPosAltY = ((PictureBox)(sender)).Top;
+				viXAlt = ((viPosAltX + ((PictureBox)(sender)).Width / 2 - panel1.Width / 2)) / viWidth;
+                viYAlt = (viPosAltY + ((PictureBox)(sender)).Height / 2) / viHeight;
 				fBeginDragAlt = true;
 			}
 			else
@@ -981,7 +986,7 @@ namespace bricks
                 x = int.Parse((((PictureBox)(sender)).Left + ((PictureBox)(sender)).Width / 2).ToString());
 				y = int.Parse((((PictureBox)(sender)).Top + ((PictureBox)(sender)).Height / 2).ToString());
 				
-				if ((x < panel1.Width / 2 || x > panel1.Width || y < 0 || y > panel1.Height))
+				if ((x < panel1.Width / 2 || x >= panel1.Width / 2 + viX1 * viWidth || y < 0 || y >= viY1 * viHeight))
 				{
                     
 
@@ -1011,6 +1016,7 @@ namespace bricks
 						{
                             ((PictureBox)(sender)).Top = viPosAltY;
                             ((PictureBox)(sender)).Left = viPosAltX;
+                            virgPlaceTempWork[viYAlt * viX1 + viXAlt] = viTag;
                         }
 						fBeginDragAlt = false;
 					}
@@ -1074,6 +1080,7 @@ namespace bricks
 						{
                             ((PictureBox)(sender)).Top = viPosAltY;
                             ((PictureBox)(sender)).Left = viPosAltX;
+                            virgPlaceTempWork[viYAlt * viX1 + viXAlt] = viTag;
 							fBeginDragAlt = false;
 						}
           
@@ -1275,6 +1282,8 @@ namespace bricks
 
 		private void vRez()
 		{
+			bStart.Enabled = true;
+			bStop.Enabled = false;
 			if (fDisk)
 			{
 				if (fmParent.enRu.Checked)
@@ -1301,13 +1310,13 @@ namespace bricks
 				{
 					return;
 				}
-				Image img1 = global::System.Drawing.Image.FromFile(sTempFile);
-				img1.Save(saveFileDialog1.FileName);
+				using (Image img1 = global::System.Drawing.Image.FromFile(sTempFile))
+				{
+					img1.Save(saveFileDialog1.FileName);
+				}
 			}
 			else
 			{
-				bStart.Enabled = true;
-				bStop.Enabled = false;
 				int viMin = (int)ts.TotalMinutes;
 				int viSec = (int)ts.Seconds;
 				int viItog = viMin * 60 + viSec;

@@ -290,7 +290,9 @@ namespace bricks
                 cbImage.Text = fmParent.strImage;
                 return;
             }
-            srgFilesImage = Directory.GetFiles(Path.Combine(fmParent.sCurDir, srgDirImage[viSelThemeIndBr].Replace('\\', Path.DirectorySeparatorChar)));
+            string sDir = Path.Combine(fmParent.sCurDir, srgDirImage[viSelThemeIndBr].Replace('\\', Path.DirectorySeparatorChar));
+            // A missing directory is taken as an empty one.
+            srgFilesImage = Directory.Exists(sDir) ? Directory.GetFiles(sDir) : new string[0];
             foreach (string ur in srgFilesImage)
             {
                 cbImage.Items.Add(Path.GetFileName(ur));
@@ -410,6 +412,7 @@ namespace bricks
             {
                 g.DrawRectangle(pen, panel1.Width / 2 + (i % viX1) * viWidth, (i / viX1) * viHeight + 1, viWidth - 1, viHeight - 1);
             }
+            pen.Dispose();
             g.Dispose();
         }
 

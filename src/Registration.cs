@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
+using System.Security.Cryptography;
 
 namespace bricks
 {
@@ -312,8 +313,8 @@ namespace bricks
                 return; 
             }
 
-            p = tbPassword1.Text;
-            p1 = tbPassword2.Text;
+            p = tbPassword1.Text.Trim();
+            p1 = tbPassword2.Text.Trim();
 
             if (!String.IsNullOrEmpty(p) && !String.IsNullOrEmpty(p1))
             {
@@ -326,7 +327,7 @@ namespace bricks
 
                 sqliteclass objsqlite = new sqliteclass();
                 String sPath = fmParent.sPath;
-                if (objsqlite.iExecuteNonQuery(sPath, 	"insert into reg (FIO,PASSWORD) values('" + tbFio.Text.Trim().Replace("'", "''") + "','" + tbPassword1.Text.Trim().ToLower().Replace("'", "''") + "')", 1) != 1)
+                if (objsqlite.iExecuteNonQuery(sPath, 	"insert into reg (FIO,PASSWORD) values('" + tbFio.Text.Trim().Replace("'", "''") + "','" + sHashPassword(tbPassword1.Text.Trim().ToLower(), String.Empty).Replace("'", "''") + "')", 1) != 1)
                 {
                     if (fmParent.enRu.Checked) MessageBox.Show(" Error adding new user in table base!!", "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     else MessageBox.Show(" Ошибка добавления нового пользователя в базу данных!!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -364,7 +365,7 @@ namespace bricks
             String p = tbPassword.Text;
             String n = String.Empty;
 
-            if (String.IsNullOrEmpty(p))
+            if (String.IsNullOrEmpty(p.Trim()))
             {
                 p = p.Trim();
                 if (String.IsNullOrEmpty(p))
@@ -387,7 +388,7 @@ namespace bricks
                     s = dr2["PASSWORD"].ToString().Trim();
                     s = s.Trim();
 
-                    if (s == p.Trim().ToLower())
+                    if (fPassword(s, p))
                     {
                         b = false;
                         n = dr2["FIO"].ToString().Trim();
@@ -396,7 +397,7 @@ namespace bricks
                     }
                 }
             }
-            else
+            if (b)
             {
                 if (fmParent.enRu.Checked) MessageBox.Show("The password is not found in the data base!!", "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 else MessageBox.Show("Этого пароля нет в базе данных!!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -438,6 +439,33 @@ namespace bricks
         private void tableLayoutPanel1_Paint(object sender, PaintEventArgs e)
         {
             vLanguage();
+        }
+
+        /// <summary>
+        /// Passwords are kept lower case as "PBKDF2:salt:hash" (base64), with the salt of
+        /// sStored, or a new one when sStored holds none.
+        /// </summary>
+        public static String sHashPassword(String p, String sStored)
+        {
+            String[] srg = sStored.Split(':');
+            byte[] salt = new byte[16];
+            if (srg.Length == 3 && srg[0] == "PBKDF2") salt = Convert.FromBase64String(srg[1]);
+            else new RNGCryptoServiceProvider().GetBytes(salt);
+            using (Rfc2898DeriveBytes k = new Rfc2898DeriveBytes(p, salt, 10000))
+            {
+                return "PBKDF2:" + Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(k.GetBytes(32));
+            }
+        }
+
+        /// <summary>
+        /// True when the typed password is the stored one, hashed or, from earlier versions,
+        /// plain. A plain one is lower case, so it never equals a hash with its upper-case mark.
+        /// </summary>
+        public static bool fPassword(String sStored, String p)
+        {
+            sStored = sStored.Trim();
+            p = p.Trim().ToLower();
+            return sStored == p || sStored == sHashPassword(p, sStored);
         }
 
         private void vLanguage() // Меняем язык

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -169,7 +170,14 @@ namespace bricks
             {
                 return false;
             }
-            return new sqliteclass().drExecute(fmParent.sPath, "select * from reg where trim(PASSWORD)=@p0", p).Length > 0;
+            foreach (DataRow dr in new sqliteclass().drExecute(fmParent.sPath, "select * from reg"))
+            {
+                if (Registration.fPassword(dr["PASSWORD"].ToString(), p))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         // сохраняем темы в Регистре

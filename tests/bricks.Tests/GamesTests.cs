@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using bricks;
 using Microsoft.Win32;
@@ -45,6 +46,25 @@ namespace bricks.Tests
             return pieces.ConvertAll(p => p.Location).ToArray();
         }
 
+        static void Turn(Form game, PictureBox p, string item)
+        {
+            App.Call(game, "pictureBox1_MouseDown", p, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+            App.Get<ToolStripMenuItem>(game, item).PerformClick();
+            App.Pump(200);
+        }
+
+        /// <summary>Solves the game as if its picture had come from disk (bFromMemory sets fDisk).</summary>
+        static void SolveFromDisk(Form game)
+        {
+            List<PictureBox> pieces = Pieces(game);
+            Point[] home = Homes(pieces);
+            App.Set(game, "fDisk", true);
+            App.Click(game, "bStart_Click");
+            Solve(game, pieces, home);
+            Assert.True(App.Get<ToolStripButton>(game, "bStart").Enabled);
+            App.Drag(game, pieces[0], home[0].X, home[0].Y);
+        }
+
         [Fact]
         public void BricksCutsTheThemePictureAndASolvedGameRecordsGame1()
         {
@@ -80,16 +100,28 @@ namespace bricks.Tests
             {
                 Form1 f = SignedIn();
                 Bricks b = Open<Bricks>(f, "cub_Click");
+                List<PictureBox> pieces = Pieces(b);
+                Point[] home = Homes(pieces);
                 App.Get<CheckBox>(b, "cbRotate").Checked = true;
                 App.Click(b, "bStart_Click");
-                PictureBox p = Pieces(b)[0];
+                PictureBox p = pieces[0];
                 Bitmap bm = new Bitmap(10, 10);
                 bm.SetPixel(0, 9, Color.Black);
                 p.Image = bm;
-                App.Call(b, "pictureBox1_MouseDown", p, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
-                App.Get<ToolStripMenuItem>(b, "rightRotateToolStripMenuItem").PerformClick();
-                App.Pump(400);
+                Turn(b, p, "rightRotateToolStripMenuItem");
                 Assert.Equal(Color.Black.ToArgb(), ((Bitmap)p.Image).GetPixel(0, 0).ToArgb());
+
+                // in their cells but turned, the tiles are not yet solved; turned back, they are
+                Solve(b, pieces, home);
+                Assert.Null(App.Child<Rezultats>(f));
+                int[] turns = App.Get<int[]>(b, "virgRotate");
+                string[] back = { null, "leftRotateToolStripMenuItem", "turnRotateToolStripMenuItem", "rightRotateToolStripMenuItem" };
+                foreach (PictureBox t in pieces)
+                {
+                    if (turns[(int)t.Tag] % 4 != 0) Turn(b, t, back[turns[(int)t.Tag] % 4]);
+                }
+                App.Click(b, "bCheck_Click");
+                Assert.Single(App.Rows(f, "select * from rez where game=1 and Rotate=1"));
             });
         }
 
@@ -124,9 +156,44 @@ namespace bricks.Tests
                 Assert.All(pieces, p => Assert.NotNull(p.Region));
                 Point[] home = Homes(pieces);
                 App.Click(g, "bStart_Click");
-                Solve(g, pieces, home);
+                // a piece taken from the board onto a taken cell goes back whole to its own cell
+                App.Drag(g, pieces[1], home[1].X, home[1].Y);
+                App.Drag(g, pieces[0], home[0].X, home[0].Y);
+                App.Drag(g, pieces[0], home[1].X, home[1].Y);
+                Assert.Equal(home[0], pieces[0].Location);
+                for (int i = 1; i < pieces.Count; i++) App.Drag(g, pieces[i], home[i].X, home[i].Y);
+                App.Pump(300);
                 Assert.NotNull(App.Child<Rezultats>(f));
                 Assert.Single(App.Rows(f, "select * from rez where game=3 and FIO='Tester One'"));
+            });
+        }
+
+        [Fact]
+        public void APictureFromDiskEndsItsGameWithoutARecord()
+        {
+            App.Run(() =>
+            {
+                Form1 f = SignedIn();
+                App.Answer = DialogResult.No;
+                SolveFromDisk(Open<Bricks>(f, "cub_Click"));
+                SolveFromDisk(Open<Figures_Puzzle>(f, "pazzround_Click"));
+                Assert.Equal(2, App.Messages.Count);
+                Assert.Empty(App.Rows(f, "select * from rez"));
+            });
+        }
+
+        [Fact]
+        public void AThemeFolderEmptyOrMissingOpensTheGamesWithNothingToCut()
+        {
+            App.Run(() =>
+            {
+                Form1 f = SignedIn();
+                File.Delete(Path.Combine(f.sCurDir, "Images", "01", "quarters.png"));
+                Assert.Empty(Pieces(Open<Bricks>(f, "cub_Click")));
+                Directory.Delete(Path.Combine(f.sCurDir, "Images", "01"));
+                Assert.Empty(Pieces(Open<Figures_Puzzle>(f, "pazzround_Click")));
+                Assert.Empty(Pieces(Open<Puzzle>(f, "pazl_Click")));
+                Assert.Empty(Pieces(Open<Bricks>(f, "cub_Click")));
             });
         }
 

@@ -196,6 +196,7 @@ namespace bricks.Tests
         public static void Drag(Form game, PictureBox pb, int left, int top)
         {
             Call(game, "pictureBox1_MouseDown", pb, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Call(game, "pictureBox1_MouseMove", pb, new MouseEventArgs(MouseButtons.Left, 0, 0, 0, 0));
             pb.Left = left;
             pb.Top = top;
             Call(game, "pictureBox1_MouseUp", pb, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));

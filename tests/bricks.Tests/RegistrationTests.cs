@@ -27,7 +27,13 @@ namespace bricks.Tests
                 Assert.StartsWith("Поздравляем", App.Messages[0]);
                 Assert.True(f.cub.Enabled && f.puzzl.Enabled && f.pazzround.Enabled);
                 Assert.Equal("Tester One", f.sGamer);
-                Assert.Single(App.Rows(f, "select * from reg where FIO='Tester One' and PASSWORD='abc'"));
+                Assert.NotEqual("abc", App.Rows(f, "select * from reg where FIO='Tester One'")[0]["PASSWORD"]);
+                f.sGamer = null;
+                r = Open(f);
+                App.Get<TextBox>(r, "tbPassword").Text = "ABC";
+                App.Click(r, "button2_Click");
+                Assert.Equal("Поздравляю Вас Tester One! Программа готова для работы с Вами!", App.Messages[1]);
+                Assert.Equal("Tester One", f.sGamer);
             });
         }
 
@@ -68,9 +74,14 @@ namespace bricks.Tests
                 r = Open(f);
                 App.Click(r, "button2_Click");
                 Assert.Equal("Введите Ваш пароль!!", App.Messages[1]);
+                App.Get<TextBox>(r, "tbPassword").Text = "abd";
+                App.Click(r, "button2_Click");
+                Assert.Equal("Этого пароля нет в базе данных!!", App.Messages[2]);
+                Assert.False(f.cub.Enabled);
+                r = Open(f);
                 App.Get<TextBox>(r, "tbPassword").Text = "ABC";
                 App.Click(r, "button2_Click");
-                Assert.Equal("Поздравляю Вас Tester One! Программа готова для работы с Вами!", App.Messages[2]);
+                Assert.Equal("Поздравляю Вас Tester One! Программа готова для работы с Вами!", App.Messages[3]);
                 Assert.Equal("Tester One", f.sGamer);
                 Assert.True(f.cub.Enabled);
             });

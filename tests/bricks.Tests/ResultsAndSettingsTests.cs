@@ -52,7 +52,7 @@ namespace bricks.Tests
 
         static SettingsGames Open(Form1 f)
         {
-            Insert(f, "insert into reg (FIO,PASSWORD) values('Tester One','abc')");
+            Insert(f, "insert into reg (FIO,PASSWORD) values('Tester One',@p0)", Registration.sHashPassword("abc", ""));
             Insert(f, "insert into rez (game,FIO,level,Rotate,Theme,Img,mint,secd) values(1,'Tester One',1,0,0,0,2,5)");
             App.Click(f, "settingsGameToolStripMenuItem_Click");
             App.Pump(200);
