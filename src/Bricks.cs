@@ -122,7 +122,7 @@ namespace bricks
         private void Bricks_FormClosing(object sender, FormClosingEventArgs e)
         {
             // запоминаем
-            vRegistry(1);
+            iRegistry(1);
 
             if (viBlock != 1)
             {
@@ -173,7 +173,7 @@ namespace bricks
 
             try
             {
-                vRegistry(0);
+                iRegistry(0);
                 // устанавливаем выбранную тему
                 if (cbTheme.Items.Count > viSelThemeIndBr && viSelThemeIndBr >= 0)
                 {
@@ -220,7 +220,7 @@ namespace bricks
         /// theme, image and level; 2 writes the directory. The per-user key is created if missing.
         /// The result is always 0.
         /// </summary>
-        private int vRegistry(int viI)
+        private int iRegistry(int viI)
         {
             // работа с Реестром
             RegistryKey currentUserKey = Registry.CurrentUser;
@@ -417,11 +417,11 @@ namespace bricks
             timer3.Enabled = false;
 
             // высчитываем высоту и ширину каждого эелемента 
-            int viHeightt = (int)(image1.Height / viY1);
-            int viWidthh = (int)(image1.Width / viX1);
+            int viHeightImage = (int)(image1.Height / viY1);
+            int viWidthImage = (int)(image1.Width / viX1);
 
             // Cell size comes from the right half of the panel: a 980x505 panel at 4x4 gives
-            // 122x126 cells starting at x=490. vGreedPaint and the drag code use the same formula,
+            // 122x126 cells starting at x=490. vGridPaint and the drag code use the same formula,
             // so tiles, outlines and hit tests line up.
             viHeight = (int)((float)panel1.Height / viY1);
             viWidth = (int)((float)panel1.Width/2 / viX1);
@@ -456,7 +456,7 @@ namespace bricks
                     Bitmap bm = new Bitmap(viWidth, viHeight);
                     Graphics g = Graphics.FromImage(bm);
                     Rectangle rect1 = new Rectangle(0, 0, viWidth, viHeight);
-                    Rectangle rect2 = new Rectangle((x * viWidthh), (y * viHeightt), viWidthh, viHeightt);
+                    Rectangle rect2 = new Rectangle((x * viWidthImage), (y * viHeightImage), viWidthImage, viHeightImage);
                     g.DrawImage(image1, rect1, rect2, GraphicsUnit.Pixel);
                     pbrg[x, y].Image = bm;
                     g.Dispose();
@@ -475,7 +475,7 @@ namespace bricks
             }
 
             // рисуем клетки
-            vGreedPaint();
+            vGridPaint();
             viB++;
         }
 
@@ -708,7 +708,7 @@ namespace bricks
                 this.turnRotateToolStripMenuItem.Text = "Повернуть на 180гр. ";
                 this.Text = "Кубики";
             }
-            vGreedPaint();
+            vGridPaint();
 
             if (fStartPr)
             {
@@ -723,7 +723,7 @@ namespace bricks
         /// Draws with CreateGraphics, so nothing persists. panel1_Paint and each drop call it
         /// again, and it wipes the whole panel background before drawing the red cell outlines.
         /// </summary>
-        private void vGreedPaint()
+        private void vGridPaint()
         {
             // отчищаем клетки
             Graphics grgr = panel1.CreateGraphics();
@@ -903,13 +903,13 @@ namespace bricks
                             virgPlaceTempWork[(viYAlt * viX1) + viXAlt] = -1;
 
                             // возвращаем совпадающую картинку на место
-                            int viTagg = int.Parse(((PictureBox)sender).Tag.ToString());
+                            int viTag = int.Parse(((PictureBox)sender).Tag.ToString());
                             int y, x;
                             // Tags in virgPlaceTemp are a permutation, so at most one slot
                             // matches.
                             for (int i = 0; i < (viX1 * viY1); i++)
                             {
-                                if (viTagg == virgPlaceTemp[i])
+                                if (viTag == virgPlaceTemp[i])
                                 {
                                     y = (int)(i / viX1);
                                     x = i - (y * viX1);
@@ -928,19 +928,19 @@ namespace bricks
                 }
                 else
                 {
-                    int viXXX, viYYY;
+                    int viIx, viIy;
                     // The cell is taken from the tile's top-left corner, not its centre. With a
                     // 980 px panel at level 1 (cell width 122), Left=620 gives (620-490)/122 =
                     // column 1.
-                    viXXX = (int)((viNewX - panel1.Width / 2) / viWidth);
-                    viYYY = (int)(viNewY / viHeight);
+                    viIx = (int)((viNewX - panel1.Width / 2) / viWidth);
+                    viIy = (int)(viNewY / viHeight);
                     // The drop is taken only into an empty cell. Dropping a tile back onto its own
                     // cell finds it occupied and returns it to where it was.
-                    if (virgPlaceTempWork[(viYYY * viX1) + viXXX] == -1)
+                    if (virgPlaceTempWork[(viIy * viX1) + viIx] == -1)
                     {
-                        ((PictureBox)sender).Top = viYYY * viHeight;
-                        ((PictureBox)sender).Left = (panel1.Width / 2) + viXXX * viWidth;
-                        virgPlaceTempWork[(viYYY * viX1) + viXXX] = int.Parse(((PictureBox)sender).Tag.ToString());
+                        ((PictureBox)sender).Top = viIy * viHeight;
+                        ((PictureBox)sender).Left = (panel1.Width / 2) + viIx * viWidth;
+                        virgPlaceTempWork[(viIy * viX1) + viIx] = int.Parse(((PictureBox)sender).Tag.ToString());
                         // The cell it came from is freed only after the new cell is recorded, so a
                         // board-to-board move never leaves both cells empty or both filled.
                         if (fBeginDragAlt)
@@ -969,7 +969,7 @@ namespace bricks
                 }
 
                 // заного прорисовываем поле
-                vGreedPaint();
+                vGridPaint();
                 vCheckRez(0);
             }
         }
@@ -1066,7 +1066,7 @@ namespace bricks
             vChecked();
 
             // перерисовываем
-            vGreedPaint();
+            vGridPaint();
             if (!fBlock)
             {
                 // прорисовываем поле
@@ -1190,7 +1190,7 @@ namespace bricks
                 }
             }
 
-            vGreedPaint();
+            vGridPaint();
 
             // The clock starts here, and timer2 shows it only while bStart is disabled.
             dt = DateTime.Now;
@@ -1555,7 +1555,7 @@ namespace bricks
                 // open dialog starts there.
                 fDisk = true;
                 sDirFiles = Path.GetDirectoryName(sTempFile);
-                vRegistry(2);
+                iRegistry(2);
                 vLoadFiles(1, this.openFileDialog1.FileName);
             }
             else

@@ -27,7 +27,7 @@ namespace bricks
 		private Color color = Color.FromArgb(225, 100, 1);
 		private Color color0 = Color.FromArgb(1, 2, 3);
 		int viTag;
-		int viSelImageIndBr, viI, viJ;
+		int viSelImageIndPr, viI, viJ;
 		int viRotate;
 		string sRotate = "0";
 	    public string[] srgDirImage;
@@ -35,7 +35,7 @@ namespace bricks
         
         bool fBlock;
 		bool fRepeat, fRotate, fStartPr, fDrag, fDisk, fBeginDragAlt;
-		int viSelThemeIndBr, viX, viY, viPosAltX, viPosAltY, viPosNewX, viPosNewY;
+		int viSelThemeIndPr, viX, viY, viPosAltX, viPosAltY, viPosNewX, viPosNewY;
 		int viB;
         int viHeight;
 		int viWidth;
@@ -117,7 +117,7 @@ namespace bricks
         {
             InitializeComponent();
         }
-        private void Bricks_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        private void Figures_Puzzle_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             iRegistry(1);
             if (viBlock != 1)
@@ -129,7 +129,7 @@ namespace bricks
                 fmParent.timer1.Enabled = true;
             }
 		}
-		private void Bricks_Load(object sender, System.EventArgs e)
+		private void Figures_Puzzle_Load(object sender, System.EventArgs e)
 		{
 			fBlock = true;
 			
@@ -164,9 +164,9 @@ namespace bricks
 			{
                 iRegistry(0);
 
-				if (viSelThemeIndBr < cbTheme.Items.Count && viSelThemeIndBr >= 0)
+				if (viSelThemeIndPr < cbTheme.Items.Count && viSelThemeIndPr >= 0)
 				{
-					cbTheme.SelectedIndex = viSelThemeIndBr;
+					cbTheme.SelectedIndex = viSelThemeIndPr;
 				}
 				else
 				{
@@ -216,10 +216,10 @@ namespace bricks
 								switch (s)
 								{
 									case "viSelThemeIndPr":
-										viSelThemeIndBr = (int)regkey.GetValue("viSelThemeIndPr");
+										viSelThemeIndPr = (int)regkey.GetValue("viSelThemeIndPr");
 										break;
 									case "viSelImageIndPr":
-										viSelImageIndBr = (int)regkey.GetValue("viSelImageIndPr");
+										viSelImageIndPr = (int)regkey.GetValue("viSelImageIndPr");
 										break;
 									case "viNumUrPr":
 										viNumUr = (int)regkey.GetValue("viNumUrPr");
@@ -237,8 +237,8 @@ namespace bricks
 						break;
 					case 1:
 						//регистри¤ существует					
-						regkey.SetValue("viSelThemeIndPr", viSelThemeIndBr);
-						regkey.SetValue("viSelImageIndPr", viSelImageIndBr);
+						regkey.SetValue("viSelThemeIndPr", viSelThemeIndPr);
+						regkey.SetValue("viSelImageIndPr", viSelImageIndPr);
 						regkey.SetValue("viNumUrPr", viNumUr);
 						break;
 					case 2:
@@ -253,9 +253,9 @@ namespace bricks
         private void vGetFiles(int gde)
 		{
            viI=0;
-			if (viSelThemeIndBr < srgDirImage.Length && viSelThemeIndBr >=0)
+			if (viSelThemeIndPr < srgDirImage.Length && viSelThemeIndPr >=0)
 			{
-				s = srgDirImage[viSelThemeIndBr];
+				s = srgDirImage[viSelThemeIndPr];
 				s = Path.Combine(fmParent.sCurDir, s.Replace('\\', Path.DirectorySeparatorChar));
 				// A missing directory is taken as an empty one.
 				string[] srgFiles = System.IO.Directory.Exists(s) ? System.IO.Directory.GetFiles(s) : new string[0];
@@ -285,11 +285,11 @@ namespace bricks
 					viI++;
                 }
                
-				if (viSelImageIndBr <= viI && gde == 0)
+				if (viSelImageIndPr <= viI && gde == 0)
 				{
-					if (viSelImageIndBr < cbImage.Items.Count)
+					if (viSelImageIndPr < cbImage.Items.Count)
 					{
-						cbImage.SelectedIndex = viSelImageIndBr;
+						cbImage.SelectedIndex = viSelImageIndPr;
 						if (fBlock)
 						{
 							return;
@@ -330,9 +330,9 @@ namespace bricks
 		{
             if (gde == 0)
 			{
-				if (srgFilesImage != null && viSelImageIndBr < srgFilesImage.Length && viSelImageIndBr >=0)
+				if (srgFilesImage != null && viSelImageIndPr < srgFilesImage.Length && viSelImageIndPr >=0)
 				{
-					sTempFile = srgFilesImage[viSelImageIndBr];
+					sTempFile = srgFilesImage[viSelImageIndPr];
 					image1 = global::System.Drawing.Image.FromFile(sTempFile);
 				}
 				else
@@ -827,7 +827,7 @@ namespace bricks
 				this.Text = "Паззлы фигурные";
 
 			}
-			vGreedPaint();
+			vGridPaint();
 
 			if (fStartPr)
 			{
@@ -840,7 +840,7 @@ namespace bricks
 
         }
 
-		private void vGreedPaint()
+		private void vGridPaint()
 		{
             
 			Graphics g = panel1.CreateGraphics();
@@ -1086,7 +1086,7 @@ namespace bricks
           
 					}
 				}
-				this.vGreedPaint();
+				this.vGridPaint();
               vCheckRez(0);
 			}
 			catch (Exception)
@@ -1132,7 +1132,7 @@ namespace bricks
 
         private void cbTheme_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			viSelThemeIndBr = cbTheme.SelectedIndex;
+			viSelThemeIndPr = cbTheme.SelectedIndex;
 			if (fBlock)
 			{
 				return;
@@ -1149,7 +1149,7 @@ namespace bricks
 		{
 			bStart.Enabled = true;
 			bStop.Enabled = false;
-			viSelImageIndBr = cbImage.SelectedIndex;
+			viSelImageIndPr = cbImage.SelectedIndex;
 			if (fBlock)
 			{
 				return;
@@ -1162,7 +1162,7 @@ namespace bricks
 			viNumUr = int.Parse(((ToolStripButton)sender).Tag.ToString());
 			vSetNumUr();
 			vChecked();
-            vGreedPaint();
+            vGridPaint();
             if (fBlock)
 			{
 				return;
@@ -1211,10 +1211,10 @@ namespace bricks
 
 					if (virgPlaceTemp[j] == vy)
 					{
-						int viY1_ = j / viX1;
-						int viX1_ = j - viY1_ * viX1;
-                        panel1.Controls[i].Top = viY1_ * viHeight;
-                        panel1.Controls[i].Left = viX1_ * viWidth;
+						int viY0 = j / viX1;
+						int viX0 = j - viY0 * viX1;
+                        panel1.Controls[i].Top = viY0 * viHeight;
+                        panel1.Controls[i].Left = viX0 * viWidth;
                         break;
                     }
 					if (fOut)
@@ -1223,7 +1223,7 @@ namespace bricks
 					}
 				}
 			}
-			vGreedPaint();
+			vGridPaint();
 
             dt = System.DateTime.Now;
             ts = System.DateTime.Now - System.DateTime.Now;
@@ -1987,8 +1987,8 @@ namespace bricks
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "Figures_Puzzle";
             this.Text = "Figured Puzzles";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Bricks_FormClosing);
-            this.Load += new System.EventHandler(this.Bricks_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Figures_Puzzle_FormClosing);
+            this.Load += new System.EventHandler(this.Figures_Puzzle_Load);
             this.toolStrip2.ResumeLayout(false);
             this.toolStrip2.PerformLayout();
             this.toolStrip1.ResumeLayout(false);

@@ -43,7 +43,7 @@ namespace bricks
         string[] srgDirImage;
         string[] srgFilesImage;
         bool fIcon, fBlock, fRepeat, fStartPr, fDrag, fDisk, fBeginDragAlt;
-        int viSelThemeIndBr, viSelImageIndBr, viNumUr = 1, viX1 = 4, viY1 = 4;
+        int viSelThemeIndPz, viSelImageIndPz, viNumUr = 1, viX1 = 4, viY1 = 4;
         int viWidth, viHeight, viPosAltX, viPosAltY, viXAlt, viYAlt, viBlock;
         /// <summary>
         /// Tray slot → tag after shuffling, and board cell → tag (-1 empty). Solved when cell i
@@ -236,9 +236,9 @@ namespace bricks
             }
 
             vRegistry(0);
-            if (viSelThemeIndBr >= 0 && viSelThemeIndBr < cbTheme.Items.Count)
+            if (viSelThemeIndPz >= 0 && viSelThemeIndPz < cbTheme.Items.Count)
             {
-                cbTheme.SelectedIndex = viSelThemeIndBr;
+                cbTheme.SelectedIndex = viSelThemeIndPz;
             }
             vChecked();
             vGetFiles(0);
@@ -259,14 +259,14 @@ namespace bricks
             switch (viI)
             {
                 case 0:
-                    viSelThemeIndBr = (int)key.GetValue("viSelThemeIndPz", viSelThemeIndBr);
-                    viSelImageIndBr = (int)key.GetValue("viSelImageIndPz", viSelImageIndBr);
+                    viSelThemeIndPz = (int)key.GetValue("viSelThemeIndPz", viSelThemeIndPz);
+                    viSelImageIndPz = (int)key.GetValue("viSelImageIndPz", viSelImageIndPz);
                     viNumUr = (int)key.GetValue("viNumUrPz", viNumUr);
                     sDirFiles = (string)key.GetValue("sDirFilesPz", sDirFiles);
                     break;
                 case 1:
-                    key.SetValue("viSelThemeIndPz", viSelThemeIndBr);
-                    key.SetValue("viSelImageIndPz", viSelImageIndBr);
+                    key.SetValue("viSelThemeIndPz", viSelThemeIndPz);
+                    key.SetValue("viSelImageIndPz", viSelImageIndPz);
                     key.SetValue("viNumUrPz", viNumUr);
                     break;
                 case 2:
@@ -282,15 +282,15 @@ namespace bricks
         /// </summary>
         private void vGetFiles(int gde)
         {
-            int viImage = viSelImageIndBr;
+            int viImage = viSelImageIndPz;
             cbImage.Items.Clear();
-            if (viSelThemeIndBr < 0 || viSelThemeIndBr >= cbTheme.Items.Count)
+            if (viSelThemeIndPz < 0 || viSelThemeIndPz >= cbTheme.Items.Count)
             {
                 cbTheme.Text = fmParent.strTheme;
                 cbImage.Text = fmParent.strImage;
                 return;
             }
-            string sDir = Path.Combine(fmParent.sCurDir, srgDirImage[viSelThemeIndBr].Replace('\\', Path.DirectorySeparatorChar));
+            string sDir = Path.Combine(fmParent.sCurDir, srgDirImage[viSelThemeIndPz].Replace('\\', Path.DirectorySeparatorChar));
             // A missing directory is taken as an empty one.
             srgFilesImage = Directory.Exists(sDir) ? Directory.GetFiles(sDir) : new string[0];
             foreach (string ur in srgFilesImage)
@@ -304,7 +304,7 @@ namespace bricks
                 fBlock = true;
                 cbImage.SelectedIndex = viImage;
                 fBlock = fBlockOld;
-                viSelImageIndBr = viImage;
+                viSelImageIndPz = viImage;
                 if (!fBlock)
                 {
                     vLoadFiles(srgFilesImage[viImage]);
@@ -354,7 +354,7 @@ namespace bricks
                 pb.MouseUp += new MouseEventHandler(pictureBox1_MouseUp);
                 panel1.Controls.Add(pb);
             }
-            vGreedPaint();
+            vGridPaint();
         }
 
         /// <summary>
@@ -388,7 +388,7 @@ namespace bricks
             toolStripButton1.ToolTipText = fEn ? "Exit from game" : "Выход из игры";
             bFromMemory.ToolTipText = fmParent.strImageFrom;
             Text = fEn ? "Puzzle" : "Паззлы";
-            vGreedPaint();
+            vGridPaint();
 
             if (fStartPr)
             {
@@ -401,7 +401,7 @@ namespace bricks
         /// <summary>
         /// Clears the board in the parent's pane colour and outlines the cells in red.
         /// </summary>
-        private void vGreedPaint()
+        private void vGridPaint()
         {
             Graphics g = panel1.CreateGraphics();
             g.Clear(fmParent.objBackColorPane);
@@ -518,7 +518,7 @@ namespace bricks
                     virgPlaceTempWork[viYAlt * viX1 + viXAlt] = viTag;
                 }
             }
-            vGreedPaint();
+            vGridPaint();
             vCheckRez(0);
         }
 
@@ -557,7 +557,7 @@ namespace bricks
 
         private void cbTheme_SelectedIndexChanged(object sender, EventArgs e)
         {
-            viSelThemeIndBr = cbTheme.SelectedIndex;
+            viSelThemeIndPz = cbTheme.SelectedIndex;
             if (fBlock)
             {
                 return;
@@ -574,7 +574,7 @@ namespace bricks
             {
                 return;
             }
-            viSelImageIndBr = cbImage.SelectedIndex;
+            viSelImageIndPz = cbImage.SelectedIndex;
             vStopGame();
         }
 
@@ -585,7 +585,7 @@ namespace bricks
         {
             viNumUr = (int)((ToolStripButton)sender).Tag;
             vChecked();
-            vGreedPaint();
+            vGridPaint();
             if (!fBlock)
             {
                 vStopGame();
@@ -620,7 +620,7 @@ namespace bricks
                 c.Left = (i % viX1) * viWidth;
                 c.Top = (i / viX1) * viHeight;
             }
-            vGreedPaint();
+            vGridPaint();
 
             dt = DateTime.Now;
             ts = TimeSpan.Zero;
