@@ -417,14 +417,14 @@ namespace bricks
             timer3.Enabled = false;
 
             // высчитываем высоту и ширину каждого эелемента 
-            int viHeightImage = (int)(image1.Height / viY1);
-            int viWidthImage = (int)(image1.Width / viX1);
+            int viHeightImage = image1.Height / viY1;
+            int viWidthImage = image1.Width / viX1;
 
             // Cell size comes from the right half of the panel: a 980x505 panel at 4x4 gives
             // 122x126 cells starting at x=490. vGridPaint and the drag code use the same formula,
             // so tiles, outlines and hit tests line up.
-            viHeight = (int)((float)panel1.Height / viY1);
-            viWidth = (int)((float)panel1.Width/2 / viX1);
+            viHeight = panel1.Height / viY1;
+            viWidth = panel1.Width / 2 / viX1;
 
             panel1.Controls.Clear();
 
@@ -438,8 +438,8 @@ namespace bricks
                     pbrg[x, y] = new PictureBox();
                     pbrg[x, y].Width = viWidth;
                     pbrg[x, y].Height = viHeight;
-                    pbrg[x, y].Left = (int)((float)panel1.Width / 2 + (float)x * (float)viWidth);
-                    pbrg[x, y].Top = (int)((float)y * (float)viHeight);
+                    pbrg[x, y].Left = panel1.Width / 2 + x * viWidth;
+                    pbrg[x, y].Top = y * viHeight;
                     // Tag = y*viX1 + x, the row-major index of the tile's solved cell, which is
                     // what vCheckRez compares.
                     pbrg[x, y].Tag = viI;
@@ -486,7 +486,7 @@ namespace bricks
             int viNumUrTemp = 0;
             for (int i = 0; i < this.toolStrip2.Items.Count; i++)
             {
-                s = Convert.ToString(this.toolStrip2.Items[i].GetType().Name);
+                s = this.toolStrip2.Items[i].GetType().Name;
                 try
                 {
                     s1 = this.toolStrip2.Items[i].Tag.ToString();
@@ -730,8 +730,8 @@ namespace bricks
             grgr.Clear(fmParent.objBackColorPane);
 
             Pen rPen = new Pen(Color.Red, 2);
-            viHeight = (int)(panel1.Height / viY1);
-            viWidth = (int)((float)panel1.Width/2 / viX1);
+            viHeight = panel1.Height / viY1;
+            viWidth = panel1.Width / 2 / viX1;
 
            // отчищаем рабочее поле
             SolidBrush sol = new SolidBrush(fmParent.objBackColorPane);
@@ -823,7 +823,7 @@ namespace bricks
             // A right-click records the tile for the rotate menu even when no game is running.
             if (e.Button == MouseButtons.Right)
             {
-                SenderTemp = (PictureBox)sender;
+                SenderTemp = sender;
             }
             // Dragging is allowed only while a game runs, which is when bStart is disabled.
             if (!bStart.Enabled)
@@ -841,8 +841,8 @@ namespace bricks
                     viPosAltY = ((PictureBox)sender).Top;
 
                     // перепроверяем координаты чтобы не было смещения
-                    viXAlt = (int)((viPosAltX - panel1.Width / 2) / viWidth);
-                    viYAlt = (int)(viPosAltY / viHeight);
+                    viXAlt = (viPosAltX - panel1.Width / 2) / viWidth;
+                    viYAlt = viPosAltY / viHeight;
                     fBeginDragAlt = true;
                 }
                 else
@@ -878,8 +878,8 @@ namespace bricks
                 fDrag = false;
                 int viNewX, viNewY;
                 // смотрим куда попал кубик - в рабочее поле или послать в обратку
-                viNewX = int.Parse(((PictureBox)sender).Left.ToString());
-                viNewY = int.Parse(((PictureBox)sender).Top.ToString());
+                viNewX = ((PictureBox)sender).Left;
+                viNewY = ((PictureBox)sender).Top;
 
                 // условие выхода за границы - назад в прошлое
                 if (viNewX < panel1.Width / 2 || viNewX >= panel1.Width / 2 + viX1 * viWidth
@@ -911,7 +911,7 @@ namespace bricks
                             {
                                 if (viTag == virgPlaceTemp[i])
                                 {
-                                    y = (int)(i / viX1);
+                                    y = i / viX1;
                                     x = i - (y * viX1);
                                     ((PictureBox)sender).Top = y * viHeight;
                                     ((PictureBox)sender).Left = x * viWidth;
@@ -932,8 +932,8 @@ namespace bricks
                     // The cell is taken from the tile's top-left corner, not its centre. With a
                     // 980 px panel at level 1 (cell width 122), Left=620 gives (620-490)/122 =
                     // column 1.
-                    viIx = (int)((viNewX - panel1.Width / 2) / viWidth);
-                    viIy = (int)(viNewY / viHeight);
+                    viIx = (viNewX - panel1.Width / 2) / viWidth;
+                    viIy = viNewY / viHeight;
                     // The drop is taken only into an empty cell. Dropping a tile back onto its own
                     // cell finds it occupied and returns it to where it was.
                     if (virgPlaceTempWork[(viIy * viX1) + viIx] == -1)
@@ -1142,7 +1142,7 @@ namespace bricks
                 {
                     if (virgPlaceTemp[ii] == viTag)
                     {
-                        y = (int)(ii / viX1);
+                        y = ii / viX1;
                         x = ii - (y * viX1);
 
                         // Each tile gets 270, 180 or 90 degrees, or stays as it is when Next
@@ -1337,8 +1337,8 @@ namespace bricks
             // вычисляем время отработки
             int viMin = (int)ts.TotalMinutes;
             // The time in seconds is compared with mint*60+secd in the table: 2 min 5 s gives 125.
-            int viSec = (int)ts.Seconds;
-            int viVdomin = int.Parse((viMin * 60 + viSec).ToString());
+            int viSec = ts.Seconds;
+            int viVdomin = viMin * 60 + viSec;
 
             // возвращаем картинку на экран
             this.vLoadFiles(0, string.Empty);

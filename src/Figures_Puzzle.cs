@@ -333,7 +333,7 @@ namespace bricks
 				if (srgFilesImage != null && viSelImageIndPr < srgFilesImage.Length && viSelImageIndPr >=0)
 				{
 					sTempFile = srgFilesImage[viSelImageIndPr];
-					image1 = global::System.Drawing.Image.FromFile(sTempFile);
+					image1 = Image.FromFile(sTempFile);
 				}
 				else
 				{
@@ -346,7 +346,7 @@ namespace bricks
 			}
 			else
 			{
-				image1 = global::System.Drawing.Image.FromFile(file);
+				image1 = Image.FromFile(file);
 			}
 
 			timer3.Enabled = true;  
@@ -360,12 +360,12 @@ namespace bricks
 
             
             Rectangle rect = new Rectangle(0, 0, image1.Width, image1.Height);
-			Rectangle rectTo = new Rectangle(0, 0, (int)(panel1.Width / 2.0), (int)panel1.Height);
-            Bitmap bitmapTemp = new Bitmap((int)(panel1.Width / 2.0), (int)panel1.Height);
+			Rectangle rectTo = new Rectangle(0, 0, panel1.Width / 2, panel1.Height);
+            Bitmap bitmapTemp = new Bitmap(panel1.Width / 2, panel1.Height);
             Graphics graphicsTemp = Graphics.FromImage(bitmapTemp);
 
-			viHeight = (int)(panel1.Height / (double)viY1);
-			viWidth = (int)(panel1.Width / 2.0 / viX1);
+			viHeight = panel1.Height / viY1;
+			viWidth = panel1.Width / 2 / viX1;
 
             panel1.Controls.Clear();
 
@@ -380,7 +380,7 @@ namespace bricks
 			rgPosCenter = new int[viX1, viY1, 3];
 			rgImageLeftTop = new int[viX1, viY1, 5];
 
-			int viLeftInteg = (int)(panel1.Width / 2.0);
+			int viLeftInteg = panel1.Width / 2;
 			viI = 0;
 			for (int y0 = 0; y0 < viY1; y0++)
 			{
@@ -427,7 +427,7 @@ namespace bricks
             Graphics g = Graphics.FromImage(bmp);
             g.Clear(color0);
 			
-            int iy = (int)(viHeight / 2.0);
+            int iy = viHeight / 2;
             GraphicsPath graphicsPath = new GraphicsPath();
             graphicsPath.AddLine(x, y, iDx, iy);
             graphicsPath.AddLine(iDx, iy, x, viHeight);
@@ -451,12 +451,12 @@ namespace bricks
 			gMask1.Dispose();
 
 			
-			Bitmap bmp1 = new Bitmap(viWidth, (int)(viHeight * 2 / 6.0));
+			Bitmap bmp1 = new Bitmap(viWidth, viHeight * 2 / 6);
             Graphics g1 = Graphics.FromImage(bmp1);
             g1.Clear(color0);
 			
-			int ix1 = (int)(viWidth / 2.0);
-			int iy1 = (int)(viHeight * 1.0 / 6.0);
+			int ix1 = viWidth / 2;
+			int iy1 = viHeight / 6;
             GraphicsPath graphicsPath1 = new GraphicsPath();
             graphicsPath1.AddLine(x, y, ix1, iy1);
             graphicsPath1.AddLine(ix1, iy1, viWidth, y);
@@ -639,7 +639,7 @@ namespace bricks
 			int viI=0;
 			for (int i = 0; i < toolStrip2.Items.Count; i++)
 			{
-				s = Convert.ToString(toolStrip2.Items[i].GetType().Name);
+				s = toolStrip2.Items[i].GetType().Name;
 				try
 				{
 					tss = toolStrip2.Items[i].Tag.ToString();
@@ -983,8 +983,8 @@ namespace bricks
                 fDrag = false;
 				int x, y, viCell, viX0, viY0, i, j, viIx, viIy, xx;
 				bool fU;
-                x = int.Parse((((PictureBox)(sender)).Left + ((PictureBox)(sender)).Width / 2).ToString());
-				y = int.Parse((((PictureBox)(sender)).Top + ((PictureBox)(sender)).Height / 2).ToString());
+                x = ((PictureBox)(sender)).Left + ((PictureBox)(sender)).Width / 2;
+				y = ((PictureBox)(sender)).Top + ((PictureBox)(sender)).Height / 2;
 				
 				if ((x < panel1.Width / 2 || x >= panel1.Width / 2 + viX1 * viWidth || y < 0 || y >= viY1 * viHeight))
 				{
@@ -1204,7 +1204,6 @@ namespace bricks
             }
 			for (int i = 0; i < panel1.Controls.Count; i++)
 			{
-				bool fOut = false;
 				int vy = int.Parse(((PictureBox)panel1.Controls[i]).Tag.ToString());
 				for (int j = 0; j < viX1 * viY1; j++)
 				{
@@ -1217,10 +1216,6 @@ namespace bricks
                         panel1.Controls[i].Left = viX0 * viWidth;
                         break;
                     }
-					if (fOut)
-					{
-						break;
-					}
 				}
 			}
 			vGridPaint();
@@ -1310,7 +1305,7 @@ namespace bricks
 				{
 					return;
 				}
-				using (Image img1 = global::System.Drawing.Image.FromFile(sTempFile))
+				using (Image img1 = Image.FromFile(sTempFile))
 				{
 					img1.Save(saveFileDialog1.FileName);
 				}
@@ -1318,7 +1313,7 @@ namespace bricks
 			else
 			{
 				int viMin = (int)ts.TotalMinutes;
-				int viSec = (int)ts.Seconds;
+				int viSec = ts.Seconds;
 				int viItog = viMin * 60 + viSec;
 				vLoadFiles(0, string.Empty);
 
