@@ -236,13 +236,13 @@ namespace bricks
 						};
 						break;
 					case 1:
-						//регистри¤ существует					
+						//регистрия существует					
 						regkey.SetValue("viSelThemeIndPr", viSelThemeIndPr);
 						regkey.SetValue("viSelImageIndPr", viSelImageIndPr);
 						regkey.SetValue("viNumUrPr", viNumUr);
 						break;
 					case 2:
-						//регистри¤ существует					
+						//регистрия существует					
 						regkey.SetValue("sDirFilesPr", sDirFiles);
 						break;
 				}
@@ -1066,7 +1066,7 @@ namespace bricks
 							}
 							fBeginDragAlt = false;
 						}
-						//мен¤ем позицию вырезанного квадратика...
+						//меняем позицию вырезанного квадратика...
 						virgPlaceTempWork[viIy * viX1 + viIx] = int.Parse(((PictureBox)sender).Tag.ToString());
 					}
 					else
