@@ -1338,7 +1338,7 @@ namespace bricks
             int viMin = (int)ts.TotalMinutes;
             // The time in seconds is compared with mint*60+secd in the table: 2 min 5 s gives 125.
             int viSec = ts.Seconds;
-            int viVdomin = viMin * 60 + viSec;
+            int viItog = viMin * 60 + viSec;
 
             // возвращаем картинку на экран
             this.vLoadFiles(0, string.Empty);
@@ -1407,7 +1407,7 @@ namespace bricks
                     }
 
                     // A maximum of 0 means every stored time is zero, so nothing is replaced.
-                    if (viSt != 0 && viSt > viVdomin)
+                    if (viSt != 0 && viSt > viItog)
                     {
                         // Every row tied at the slowest time is removed by this delete.
                         sLevel = "Delete from rez  where game=1 and level = " + this.viNumUr +
